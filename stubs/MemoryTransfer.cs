@@ -25,7 +25,10 @@ namespace peldavik.BA.ExcelUpload.Interface
         }
 
         public List<ExcelProjectMessage> GetExcelProjects(string userCode) => uploads.Keys.Where(r => r.UserCode == userCode)
-            .GroupBy(r => r.ProjectId, (id, g) => new ExcelProjectMessage { Id = id, Code = g.First().ProjectCode, Name = g.First().Directory }).ToList();
+            .GroupBy(r => r.ProjectId, (id, g) => new ExcelProjectMessage
+            {
+                Id = id, Code = g.First().ProjectCode, Name = g.First().Directory
+            }).ToList();
 
         public List<FileItemMessage> GetExcelFiles(string projectCode, string userCode) =>
             uploads.Where(u => u.Key.ProjectCode == projectCode && u.Key.UserCode == userCode).Select(u => new FileItemMessage

@@ -1,10 +1,8 @@
-using System;
 using System.Collections.Generic;
+using System.ServiceModel;
 
 namespace peldavik.BA.ExcelUpload.Interface
 {
-    using System.ServiceModel;
-
     /// <summary>
     /// Each operation sets an explicit Action, so clients must send these exact names.
     /// </summary>
